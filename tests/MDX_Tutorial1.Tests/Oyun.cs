@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -12,21 +13,33 @@ using Xunit;
 
 namespace MDX_Tutorial1
 {
-    // Opens the game as Main does and plays it: the pointer is moved with Cursor.Position, buttons and keys are
-    // pressed on the display with xdotool, and frames run as the window paints them.
-    static class Oyun
+    // The game as Main opens it, on a thread of its own that runs its message loop (Application.Run) and so its
+    // frames. The test moves the pointer with Cursor.Position and presses buttons and keys on the display with
+    // xdotool; what it does to the game itself it does on the game's thread (Calistir), between two frames.
+    sealed class Oyun : IDisposable
     {
         const BindingFlags Gizli = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        public MainClass Form;
         // the game's MessageBox texts ("Error #N"), closed as they come so that no test waits on them
-        public static List<string> Hatalar = new List<string>();
-        static Timer hataBekcisi;
+        public List<string> Hatalar = new List<string>();
+        Thread dongu;
 
-        public static MainClass Ac()
+        public Oyun()
         {
-            if (hataBekcisi == null)
+            ManualResetEvent acildi = new ManualResetEvent(false);
+            dongu = new Thread(delegate()
             {
-                hataBekcisi = new Timer();
+                Form = (MainClass)Activator.CreateInstance(typeof(MainClass), true);
+                Cagir(Form, "InitGraphics");
+                Cagir(Form, "SetUpCamera");
+                Cagir(Form, "InitializeKeyboard");
+                Cagir(Form, "InitMouse");
+                Yaz(Form, "text1", new Microsoft.DirectX.Direct3D.Font(Form.m_device, new System.Drawing.Font("Arial", 12.0f, FontStyle.Bold)));
+                Yaz(Form, "text2", new Microsoft.DirectX.Direct3D.Font(Form.m_device, new System.Drawing.Font("Arial", 18.0f, FontStyle.Bold)));
+                Yaz(Form, "text3", new Microsoft.DirectX.Direct3D.Font(Form.m_device, new System.Drawing.Font("Arial", 24.0f, FontStyle.Bold)));
+
+                System.Windows.Forms.Timer hataBekcisi = new System.Windows.Forms.Timer();
                 hataBekcisi.Interval = 100;
                 hataBekcisi.Tick += delegate
                 {
@@ -38,29 +51,72 @@ namespace MDX_Tutorial1
                         }
                 };
                 hataBekcisi.Start();
-            }
-            Hatalar.Clear();
-
-            MainClass oyun = (MainClass)Activator.CreateInstance(typeof(MainClass), true);
-            Cagir(oyun, "InitGraphics");
-            Cagir(oyun, "SetUpCamera");
-            Cagir(oyun, "InitializeKeyboard");
-            Cagir(oyun, "InitMouse");
-            Yaz(oyun, "text1", new Microsoft.DirectX.Direct3D.Font(oyun.m_device, new System.Drawing.Font("Arial", 12.0f, FontStyle.Bold)));
-            Yaz(oyun, "text2", new Microsoft.DirectX.Direct3D.Font(oyun.m_device, new System.Drawing.Font("Arial", 18.0f, FontStyle.Bold)));
-            Yaz(oyun, "text3", new Microsoft.DirectX.Direct3D.Font(oyun.m_device, new System.Drawing.Font("Arial", 24.0f, FontStyle.Bold)));
+                Form.Shown += delegate { acildi.Set(); };
+                Application.Run(Form);
+                hataBekcisi.Dispose();
+            });
             Cursor.Position = new Point(5, 5);
-            oyun.Show();
-            Oynat(oyun, () => false, 200);
-            return oyun;
+            dongu.Start();
+            acildi.WaitOne(20000);
+        }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed)
+                Calistir(() => Form.Close());
+            dongu.Join();
         }
 
         // a new game chosen from the main menu (item 1), the button let go again
-        public static MainClass YeniOyun()
+        public static Oyun YeniOyun()
         {
-            MainClass oyun = Ac();
-            Tikla(oyun, "menu_1", () => Oku<int>(oyun, "EkranNo") == 3);
+            Oyun oyun = new Oyun();
+            oyun.Tikla("menu_1", () => Oku<int>(oyun.Form, "EkranNo") == 3);
             return oyun;
+        }
+
+        public void Calistir(Action yap)
+        {
+            Form.Invoke(yap);
+        }
+
+        public T Oku<T>(string alan)
+        {
+            T deger = default(T);
+            Calistir(() => deger = Oku<T>(Form, alan));
+            return deger;
+        }
+
+        public ArrayList Liste(string ad)
+        {
+            return Oku<ArrayList>(Form, ad);
+        }
+
+        public static ArrayList Liste(MainClass oyun, string ad)
+        {
+            return Oku<ArrayList>(oyun, ad);
+        }
+
+        // lets the game run until the condition holds or the time is up
+        public bool Bekle(Func<bool> kosul, int ms)
+        {
+            Stopwatch saat = Stopwatch.StartNew();
+            bool oldu = false;
+            while (!Form.IsDisposed && !(oldu = kosul()) && saat.ElapsedMilliseconds < ms)
+                Thread.Sleep(10);
+            return oldu || kosul();
+        }
+
+        // the pointer on the picture, the left button pressed until the condition holds, then let go
+        public void Tikla(string resim, Func<bool> kosul)
+        {
+            MDX_1.Sanal_Resim r = Oku<MDX_1.Sanal_Resim>(resim);
+            Cursor.Position = new Point(r.x + r.width / 2, r.y + r.height / 2);
+            Xdotool("mousedown 1");
+            Bekle(kosul, 5000);
+            Xdotool("mouseup 1");
+            Bekle(() => Control.MouseButtons == MouseButtons.None, 5000);
+            Thread.Sleep(100);
         }
 
         public static object Cagir(object nesne, string metot, params object[] degerler)
@@ -81,11 +137,6 @@ namespace MDX_Tutorial1
             tip.GetField(alan, Gizli).SetValue(nesne is Type ? null : nesne, deger);
         }
 
-        public static ArrayList Liste(MainClass oyun, string ad)
-        {
-            return Oku<ArrayList>(oyun, ad);
-        }
-
         // one frame, as the window paints it
         public static void Kare(MainClass oyun)
         {
@@ -96,34 +147,11 @@ namespace MDX_Tutorial1
             }
         }
 
-        // runs the window's frames until the condition holds or the time is up
-        public static bool Oynat(MainClass oyun, Func<bool> kosul, int ms)
-        {
-            Stopwatch saat = Stopwatch.StartNew();
-            while (!kosul() && saat.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(1);
-            }
-            return kosul();
-        }
-
         public static void Xdotool(string komut)
         {
             ProcessStartInfo bilgi = new ProcessStartInfo("xdotool", komut);
             bilgi.UseShellExecute = false;
             Process.Start(bilgi).WaitForExit();
-        }
-
-        // the pointer on the picture, the left button pressed until the condition holds, then let go
-        public static void Tikla(MainClass oyun, string resim, Func<bool> kosul)
-        {
-            MDX_1.Sanal_Resim r = Oku<MDX_1.Sanal_Resim>(oyun, resim);
-            Cursor.Position = new Point(r.x + r.width / 2, r.y + r.height / 2);
-            Xdotool("mousedown 1");
-            Oynat(oyun, () => Control.MouseButtons == MouseButtons.Left && kosul(), 3000);
-            Xdotool("mouseup 1");
-            Oynat(oyun, () => Control.MouseButtons == MouseButtons.None && Oku<int>(oyun, "MouseClick_Count") == 0, 3000);
         }
 
         // what the mouse device reports for the buttons held: 0 left, 1 right
