@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,7 +22,8 @@ namespace MDX_Tutorial1
         const BindingFlags Gizli = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         public MainClass Form;
-        // the game's MessageBox texts ("Error #N"), closed as they come so that no test waits on them
+        // the game's MessageBox texts ("Error #N") and any other window that opens, closed as they come so that
+        // no test waits on them
         public List<string> Hatalar = new List<string>();
         Thread dongu;
 
@@ -44,9 +46,10 @@ namespace MDX_Tutorial1
                 hataBekcisi.Tick += delegate
                 {
                     foreach (Form f in new ArrayList(Application.OpenForms))
-                        if (f.GetType().Name == "MessageBoxForm")
+                        if (f != Form)
                         {
-                            Hatalar.Add((string)f.GetType().GetField("msgbox_text", Gizli).GetValue(f));
+                            FieldInfo metin = f.GetType().GetField("msgbox_text", Gizli);
+                            Hatalar.Add(metin != null ? (string)metin.GetValue(f) : f.Text);
                             f.Close();
                         }
                 };
@@ -63,8 +66,9 @@ namespace MDX_Tutorial1
         public void Dispose()
         {
             if (!Form.IsDisposed)
-                Calistir(() => Form.Close());
-            dongu.Join();
+                Form.BeginInvoke((Action)(() => Form.Close())).AsyncWaitHandle.WaitOne(10000);
+            if (!dongu.Join(10000))
+                dongu.Abort();
         }
 
         // a new game chosen from the main menu (item 1), the button let go again
@@ -77,7 +81,10 @@ namespace MDX_Tutorial1
 
         public void Calistir(Action yap)
         {
-            Form.Invoke(yap);
+            IAsyncResult sonuc = Form.BeginInvoke(yap);
+            if (!sonuc.AsyncWaitHandle.WaitOne(30000))
+                throw new TimeoutException("The game's thread did not come round: " + string.Join(", ", Hatalar.Distinct()));
+            Form.EndInvoke(sonuc);
         }
 
         public T Oku<T>(string alan)
