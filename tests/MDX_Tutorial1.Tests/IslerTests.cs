@@ -253,6 +253,7 @@ namespace MDX_Tutorial1
                 Assert.Equal(500.0, oyun.Oku<double>("Puan"));
                 Assert.Contains(oyun.Liste("PuanTextler").ToArray(), t => ((EkranText)t).textcontent == "Süre Puanı : 500");
                 Assert.Equal(rekor, oyun.Oku<bool>("RekorVar"));
+                Assert.Equal(rekor, oyun.Bekle(() => Oku<int>(o, "RekorSayac") > 1, 1000));
                 if (rekor)
                     once.Insert(0, "Ayşe Kaya : 500");
                 Assert.Equal(once, TabloOku());
