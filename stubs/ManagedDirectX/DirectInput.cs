@@ -41,8 +41,7 @@ namespace Microsoft.DirectX.DirectInput
         {
             buttons = new byte[] {
                 (byte)((down & MouseButtons.Left) != 0 ? 0x80 : 0),
-                (byte)((down & MouseButtons.Right) != 0 ? 0x80 : 0),
-                (byte)((down & MouseButtons.Middle) != 0 ? 0x80 : 0) };
+                (byte)((down & MouseButtons.Right) != 0 ? 0x80 : 0) };
         }
 
         public byte[] GetMouseButtons()

@@ -164,7 +164,7 @@ namespace MDX_Tutorial1
         // what the mouse device reports for the buttons held: 0 left, 1 right
         public static void Dugmeler(MainClass oyun, bool sol, bool sag)
         {
-            Yaz(oyun, "mouseButtons", new byte[] { (byte)(sol ? 0x80 : 0), (byte)(sag ? 0x80 : 0), 0 });
+            Yaz(oyun, "mouseButtons", new byte[] { (byte)(sol ? 0x80 : 0), (byte)(sag ? 0x80 : 0) });
         }
 
         // the colour a picture shows, and the colour on the game's screen at a point
