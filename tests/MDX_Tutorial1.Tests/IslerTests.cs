@@ -48,11 +48,11 @@ namespace MDX_Tutorial1
             typeof(MainClass).GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             bakici.Dispose();
 
-            // a 1366x768 screen is not one of the modes the check lists, so the game takes 1024x768
-            Assert.Equal(new[] { "isim: Oyuncu İsim Girişi", "About Us {Width=1024, Height=768}" }, gorulen);
+            // a 1366x768 screen is not one of the 4:3 modes the check lists, so the game takes 1366x768
+            Assert.Equal(new[] { "isim: Oyuncu İsim Girişi", "About Us {Width=1366, Height=768}" }, gorulen);
             Assert.Equal("Deniz Yılmaz", Oku<string>(typeof(MainClass), "PlayerName"));
             Assert.True((DateTime.Now - basla).TotalSeconds >= 13);
-            Assert.Equal(new Size(1024, 768), pencere);
+            Assert.Equal(new Size(1366, 768), pencere);
             Assert.Equal(Point.Empty, yer);
             Assert.True(resimlerYuklu);
         }
@@ -93,6 +93,10 @@ namespace MDX_Tutorial1
                 {
                     Yaz(o, "Puan", 900.0);
                     yuvalar[2].yimitaSay = 1;
+                    // what a game before leaves: harder birds, and an egg held when Escape emptied the list
+                    Yaz(o, "ZorlukYuzdesi", 105);
+                    Yaz(o, "Max_KusSayisi", 7);
+                    Yaz(o, "Yumurtayi_Tuttum", 0);
                 });
                 oyun.Tikla("menu_1", () => Oku<int>(o, "EkranNo") == 3);
 
@@ -102,6 +106,9 @@ namespace MDX_Tutorial1
                     Assert.All(yuvalar, y => Assert.Equal(6, y.yimitaSay));
                     Assert.Equal(24, Oku<int>(o, "KalanYumurtaSay"));
                     Assert.Equal(0.0, Oku<double>(o, "Puan"));
+                    Assert.Equal(75, Oku<int>(o, "ZorlukYuzdesi"));
+                    Assert.Equal(5, Oku<int>(o, "Max_KusSayisi"));
+                    Assert.Equal(-1, Oku<int>(o, "Yumurtayi_Tuttum"));
                     Assert.InRange((DateTime.Now - Oku<DateTime>(o, "PlayStartTime")).TotalSeconds, 0, 5);
                 });
 
@@ -112,7 +119,7 @@ namespace MDX_Tutorial1
                     oyun.Calistir(() => ilk = kuslar.Count > 0 ? (Kus)kuslar[0] : null);
                     return ilk != null;
                 }, 30000));
-                Assert.True(ilk.x < 0 || ilk.x > 1024 || ilk.y < 0);
+                Assert.True(ilk.x < 0 || ilk.x > 1366 || ilk.y < 0);
 
                 Assert.True(oyun.Bekle(() => Oku<int>(o, "KalanYumurtaSay") < 24, 60000));
                 oyun.Calistir(delegate
@@ -173,10 +180,17 @@ namespace MDX_Tutorial1
                 oyun.Calistir(delegate
                 {
                     ArrayList yumurtalar = Liste(o, "Yumurtalar");
-                    yumurtalar.Add(new Yumurta(400, 300));
+                    Yuva ilkYuva = Oku<Yuva[]>(o, "yuvalar")[0];
+                    ilkYuva.yimitaSay = 5;
+                    yumurtalar.Add(new Yumurta(500, 700));
+                    yumurtalar.Add(new Yumurta(ilkYuva.x + 30, ilkYuva.y + 10));
+                    Yumurta tutulan = new Yumurta(400, 300);
+                    yumurtalar.Add(tutulan);
                     Cursor.Position = new Point(408, 310);
                     Dugmeler(o, false, true);
                     Cagir(o, "YapayZeka");
+                    Assert.Equal(6, ilkYuva.yimitaSay);
+                    Assert.Equal(new object[] { tutulan }, yumurtalar.ToArray());
                     Assert.Equal(0, Oku<int>(o, "Yumurtayi_Tuttum"));
                     Assert.Equal(150.0, Oku<double>(o, "Puan"));
                     Assert.Equal("+ 150", ((EkranText)Liste(o, "PuanTextler")[0]).textcontent);
@@ -192,8 +206,8 @@ namespace MDX_Tutorial1
                     yumurtalar.Add(new Yumurta(500, 700));
                     Cagir(o, "YapayZeka");
                     Assert.Empty(yumurtalar);
-                    Assert.Single(Liste(o, "KirikYumurtalar"));
-                    Assert.Equal(23, Oku<int>(o, "KalanYumurtaSay"));
+                    Assert.Equal(2, Liste(o, "KirikYumurtalar").Count);
+                    Assert.Equal(22, Oku<int>(o, "KalanYumurtaSay"));
                 });
             }
         }
@@ -255,7 +269,20 @@ namespace MDX_Tutorial1
                 Assert.Equal(rekor, oyun.Oku<bool>("RekorVar"));
                 Assert.Equal(rekor, oyun.Bekle(() => Oku<int>(o, "RekorSayac") > 1, 1000));
                 if (rekor)
+                {
                     once.Insert(0, "Ayşe Kaya : 500");
+                    oyun.Calistir(delegate
+                    {
+                        MDX_1.Sanal_Resim resim = Oku<MDX_1.Sanal_Resim>(o, "rekor");
+                        Yaz(o, "RekorSayac", 74);
+                        Kare(o);
+                        Assert.Equal(Renk(resim), Ekranda(o, resim.x + 180, resim.y + 180));
+                        Assert.NotEqual(Renk(resim), Ekranda(o, resim.x + 200, resim.y + 200));
+                        Assert.NotEqual(Renk(resim), Ekranda(o, 100, 100));
+                        resim.DrawImageWithScale(o.m_device, 150);
+                        Assert.Equal(Renk(resim), Ekranda(o, resim.x + 300, resim.y + 300));
+                    });
+                }
                 Assert.Equal(once, TabloOku());
                 Assert.Empty(oyun.Hatalar);
 

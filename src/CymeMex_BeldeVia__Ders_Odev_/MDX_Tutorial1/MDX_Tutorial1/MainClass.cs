@@ -132,7 +132,7 @@ namespace MDX_Tutorial1
 
                 int WdtE, HghtE;
 
-                if (!check)
+                if (check)
                     WdtE = 1024;
                 else
                     WdtE = 1366;
@@ -196,7 +196,7 @@ namespace MDX_Tutorial1
                 (mode.Width == 1280 && mode.Height == 1024);
 
 
-            if (!check)
+            if (check)
                 ScrWidth = 1024;
             else
                 ScrWidth = 1366;
@@ -890,6 +890,8 @@ namespace MDX_Tutorial1
                     {
                         KirikYumurtalar.Add(new KirikYumurta(((Yumurta)Yumurtalar[i]).x, ((Yumurta)Yumurtalar[i]).y));
                         Yumurtalar.RemoveAt(i);
+                        if (Yumurtayi_Tuttum > i)
+                            Yumurtayi_Tuttum--;
                         KalanYumurtaSay--;
 
                         if (KalanYumurtaSay == 10)
@@ -921,10 +923,12 @@ namespace MDX_Tutorial1
                 {
                     for (int i = 0; i < Yumurtalar.Count; i++)
                     {
-                        if (yuvalar[j].YumurtaYakaladinmi((int)((Yumurta)Yumurtalar[i]).x, (int)((Yumurta)Yumurtalar[i]).y) && yuvalar[j].yimitaSay < 6)
+                        if (yuvalar[j].YumurtaYakaladinmi((int)((Yumurta)Yumurtalar[i]).x, (int)((Yumurta)Yumurtalar[i]).y) && yuvalar[j].yimitaSay < 6 && Yumurtayi_Tuttum != i)
                         {
                             yuvalar[j].yimitaSay++;
                             Yumurtalar.RemoveAt(i);
+                            if (Yumurtayi_Tuttum > i)
+                                Yumurtayi_Tuttum--;
 
                             bonus_sesi.Stop();
                             bonus_sesi.Play();
@@ -1251,6 +1255,9 @@ namespace MDX_Tutorial1
                             RekorVar = false;
                             RekorSayac = 1;
                             YumurtaTutmaSayac = 0;
+                            Yumurtayi_Tuttum = -1;
+                            ZorlukYuzdesi = 75;
+                            Max_KusSayisi = 5;
                         }
                     }
                     else

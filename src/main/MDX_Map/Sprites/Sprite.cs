@@ -86,14 +86,13 @@ namespace MDX_1
                     srcRect.Height      = height;
 
                     Rectangle destrect = new Rectangle();
-                    destrect.X = 0;
-                    destrect.Y = 0;
-                    destrect.Width = width / (100 / ScalePercent);
-                    destrect.Height = height / (100 / ScalePercent);
+                    destrect.X = x;
+                    destrect.Y = y;
+                    destrect.Width = width * ScalePercent / 100;
+                    destrect.Height = height * ScalePercent / 100;
 
                     g_Sprite.Begin(SpriteFlags.AlphaBlend | SpriteFlags.SortDepthBackToFront);
                     g_Sprite.Draw2D(g_SpriteTexture, srcRect, destrect, new Point(System.Convert.ToInt32(0), System.Convert.ToInt32(0)), Color.White.ToArgb());
-                    g_Sprite.Draw  (g_SpriteTexture, srcRect, new Vector3(0, 0, 0), new Vector3(x, y, 0), Color.White.ToArgb());
                     g_Sprite.End();
                 }
             }
