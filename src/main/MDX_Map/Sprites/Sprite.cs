@@ -41,7 +41,7 @@ namespace MDX_1
             y = 0;
             Sanal_Nesne_Sayisi++;
             Id = Sanal_Nesne_Sayisi;                        
-            g_SpriteTexture     = TextureLoader.FromFile(d3dDevice, filename.ToString(), width1, height1, -1, 0, Format.Unknown, Pool.Managed, Filter.Point, Filter.Point, Color.Pink.ToArgb());
+            g_SpriteTexture     = TextureLoader.FromFile(d3dDevice, filename, width1, height1, -1, 0, Format.Unknown, Pool.Managed, Filter.Point, Filter.Point, Color.Pink.ToArgb());
             d3dDevice.SamplerState[0].MinFilter=TextureFilter.Linear;
             d3dDevice.SamplerState[0].MagFilter=TextureFilter.Linear;
             g_Sprite            = new Sprite(d3dDevice);
@@ -92,7 +92,7 @@ namespace MDX_1
                     destrect.Height = height * ScalePercent / 100;
 
                     g_Sprite.Begin(SpriteFlags.AlphaBlend | SpriteFlags.SortDepthBackToFront);
-                    g_Sprite.Draw2D(g_SpriteTexture, srcRect, destrect, new Point(System.Convert.ToInt32(0), System.Convert.ToInt32(0)), Color.White.ToArgb());
+                    g_Sprite.Draw2D(g_SpriteTexture, srcRect, destrect, new Point(0, 0), Color.White.ToArgb());
                     g_Sprite.End();
                 }
             }

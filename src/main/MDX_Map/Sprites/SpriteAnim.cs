@@ -24,8 +24,8 @@ namespace MDX_1
             Sanal_Nesne_Sayisi++;//nesneleri ID'ler.
             Id = Sanal_Nesne_Sayisi;
 
-            mybitmap = new Bitmap(filename.ToString());
-            g_SpriteTexture = TextureLoader.FromFile(d3dDevice, filename.ToString(), width1, height1, -1, 0, Format.Unknown, Pool.Managed, Filter.Point, Filter.Point, Color.Pink.ToArgb());
+            mybitmap = new Bitmap(filename);
+            g_SpriteTexture = TextureLoader.FromFile(d3dDevice, filename, width1, height1, -1, 0, Format.Unknown, Pool.Managed, Filter.Point, Filter.Point, Color.Pink.ToArgb());
             d3dDevice.SamplerState[0].MinFilter=TextureFilter.Linear;
             d3dDevice.SamplerState[0].MagFilter=TextureFilter.Linear;
             g_Sprite = new Sprite(d3dDevice);
@@ -91,7 +91,7 @@ namespace MDX_1
                     {
                         CurTimer = 0;
                         ++nFrame;
-                        nFrame %= (int)FrameCount;
+                        nFrame %= FrameCount;
                     }
                 }
             }

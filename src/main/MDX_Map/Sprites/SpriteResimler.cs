@@ -14,8 +14,8 @@ namespace MDX_1
         public SpriteResimler(Device d3dDevice, string filename1, int width1, int height1)
         {
             filename = filename1;
-            mybitmap = new Bitmap(filename.ToString());
-            g_SpriteTexture = TextureLoader.FromFile(d3dDevice, filename.ToString(), width1, height1, -1, 0, Format.Unknown, Pool.Managed, Filter.Point, Filter.Point, Color.Pink.ToArgb());
+            mybitmap = new Bitmap(filename);
+            g_SpriteTexture = TextureLoader.FromFile(d3dDevice, filename, width1, height1, -1, 0, Format.Unknown, Pool.Managed, Filter.Point, Filter.Point, Color.Pink.ToArgb());
         }
     }
 }
