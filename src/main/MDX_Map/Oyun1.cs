@@ -179,7 +179,7 @@ namespace MDX_Tutorial1
 
         public void YuvaSaldir(Microsoft.DirectX.Direct3D.Device m__device,int yuvaNo, float x1, float y1)
         {
-            bool sadece_yonsuresi=false;
+            bool yon_degisti=false;
 
             hedef_yuva = yuvaNo;
             hedef_x = x1+39;
@@ -197,7 +197,7 @@ namespace MDX_Tutorial1
                 else
                     div =  - x_velocity ;
                 if (yon != 0)
-                    sadece_yonsuresi = true;
+                    yon_degisti = true;
                 yon = 0;
             }
             else
@@ -207,7 +207,7 @@ namespace MDX_Tutorial1
                 else
                     div =  x_velocity ;
                 if (yon != 1)
-                    sadece_yonsuresi = true;
+                    yon_degisti = true;
                 yon = 1;
             }
 
@@ -241,7 +241,7 @@ namespace MDX_Tutorial1
                 y_velocity /= 2;
             }
 
-            if (sadece_yonsuresi)
+            if (yon_degisti)
                 if (animno == 0)
                     bird = new MDX_1.Sanal_Animasyon(m__device, MainClass.KusSprites, "Ortak//bird_" + birdtype + "_" + yon + "_" + animno + ".png", 900, 720, 180, 180, System.Drawing.Color.Pink.ToArgb(), 20, (1.0f) / 5, true);
                 else
@@ -250,7 +250,7 @@ namespace MDX_Tutorial1
 
         public void GezDolas(Microsoft.DirectX.Direct3D.Device m__device,float x1, float y1)
         {
-            bool sadece_yonsuresi = false;
+            bool yon_degisti = false;
  
             hedef_yuva = -1;
             hedef_x = x1;
@@ -268,7 +268,7 @@ namespace MDX_Tutorial1
                 else
                     div =  - x_velocity ;
                 if (yon != 0)
-                    sadece_yonsuresi = true;
+                    yon_degisti = true;
                 yon = 0;
             }
             else
@@ -278,7 +278,7 @@ namespace MDX_Tutorial1
                 else
                     div =  x_velocity ;
                 if (yon != 1)
-                    sadece_yonsuresi = true;
+                    yon_degisti = true;
                 yon = 1;
             }
 
@@ -312,7 +312,7 @@ namespace MDX_Tutorial1
                 y_velocity /= 2;
             }
 
-            if (sadece_yonsuresi)
+            if (yon_degisti)
                 if (animno == 0)
                     bird = new MDX_1.Sanal_Animasyon(m__device, MainClass.KusSprites, "Ortak//bird_" + birdtype + "_" + yon + "_" + animno + ".png", 900, 720, 180, 180, System.Drawing.Color.Pink.ToArgb(), 20, (1.0f) / 5, true);
                 else
@@ -380,7 +380,7 @@ namespace MDX_Tutorial1
 
         public void GezDolas(Microsoft.DirectX.Direct3D.Device m__device, float x1, float y1)
         {
-            bool sadece_yonsuresi = false;
+            bool yon_degisti = false;
  
             hedef_x = x1;
             hedef_y = y1;
@@ -397,7 +397,7 @@ namespace MDX_Tutorial1
                 else
                     div = -x_velocity;
                 if (yon != 0)
-                    sadece_yonsuresi = true;
+                    yon_degisti = true;
                 yon = 0;
             }
             else
@@ -407,7 +407,7 @@ namespace MDX_Tutorial1
                 else
                     div = x_velocity;
                 if (yon != 1)
-                    sadece_yonsuresi = true;
+                    yon_degisti = true;
                 yon = 1;
             }
 
@@ -442,7 +442,7 @@ namespace MDX_Tutorial1
             }
 
 
-            if (sadece_yonsuresi)  
+            if (yon_degisti)  
                kelebek = new MDX_1.Sanal_Animasyon(m__device, MainClass.KelebekSprites, "Ortak//kelebek_" + butterflytype + "_" + yon + ".png", 300, 180, 60, 45, System.Drawing.Color.Pink.ToArgb(), 20, (1.0f) / 5, true);
         }
     }

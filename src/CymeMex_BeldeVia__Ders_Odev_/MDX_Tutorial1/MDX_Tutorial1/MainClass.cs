@@ -738,15 +738,15 @@ namespace MDX_Tutorial1
                                     ((Kus)Kuslar[i]).yimita_aldi = true;
                                     KaptırılanyumurtaSay++;
 
-                                    int OncekiHedef = rnd.Next(1300) % 3;
+                                    int Kenar = rnd.Next(1300) % 3;
                                     float x, y;
 
-                                    if (OncekiHedef == 0)
+                                    if (Kenar == 0)
                                     {
                                         x = -180;
                                         y = rnd.Next(0, 700);
                                     }
-                                    else if (OncekiHedef == 1)
+                                    else if (Kenar == 1)
                                     {
                                         x = ScrWidth + 180;
                                         y = rnd.Next(0, 700);
@@ -768,15 +768,15 @@ namespace MDX_Tutorial1
                             }
                             else
                             {
-                                int OncekiHedef = rnd.Next(1300) % 3;
+                                int Kenar = rnd.Next(1300) % 3;
                                 float x, y;
 
-                                if (OncekiHedef == 0)
+                                if (Kenar == 0)
                                 {
                                     x = -180;
                                     y = rnd.Next(0, 700);
                                 }
-                                else if (OncekiHedef == 1)
+                                else if (Kenar == 1)
                                 {
                                     x = ScrWidth + 180;
                                     y = rnd.Next(0, 700);
@@ -801,15 +801,15 @@ namespace MDX_Tutorial1
                             {
                                 if (((Kus)Kuslar[i]).yimita_aldi)
                                 {
-                                    int OncekiHedef = rnd.Next(1300) % 3;
+                                    int Kenar = rnd.Next(1300) % 3;
                                     float x, y;
 
-                                    if (OncekiHedef == 0)
+                                    if (Kenar == 0)
                                     {
                                         x = -180;
                                         y = rnd.Next(0, 700);
                                     }
-                                    else if (OncekiHedef == 1)
+                                    else if (Kenar == 1)
                                     {
                                         x = ScrWidth + 180;
                                         y = rnd.Next(0, 700);
@@ -966,21 +966,21 @@ namespace MDX_Tutorial1
             #region Kus ekleme zamanlayicisi
             try
             {
-                int isxyz = rnd.Next(1, 116 - ZorlukYuzdesi);
+                int zar = rnd.Next(1, 116 - ZorlukYuzdesi);
 
                 KusEkleTimer++;
 
-                if (isxyz == 15 && Kuslar.Count < Max_KusSayisi && KusEkleTimer > 60)
+                if (zar == 15 && Kuslar.Count < Max_KusSayisi && KusEkleTimer > 60)
                 {
-                    int OncekiHedef = rnd.Next(1300) % 3;
+                    int Kenar = rnd.Next(1300) % 3;
                     float x, y;
 
-                    if (OncekiHedef == 0)
+                    if (Kenar == 0)
                     {
                         x = -180;
                         y = rnd.Next(0, 700);
                     }
-                    else if (OncekiHedef == 1)
+                    else if (Kenar == 1)
                     {
                         x = ScrWidth + 180;
                         y = rnd.Next(0, 700);
@@ -1027,21 +1027,21 @@ namespace MDX_Tutorial1
             #region Kelebek ekleme zamanlayicisi
             try
             {
-                int isxyz = rnd.Next(1, 250 - ZorlukYuzdesi);
+                int zar = rnd.Next(1, 250 - ZorlukYuzdesi);
 
                 KelebekEkleTimer++;
 
-                if (isxyz == 15 && Kelebekler.Count < Max_KelebekSayisi && KelebekEkleTimer > 200)
+                if (zar == 15 && Kelebekler.Count < Max_KelebekSayisi && KelebekEkleTimer > 200)
                 {
-                    int OncekiHedef = rnd.Next(1300) % 3;
+                    int Kenar = rnd.Next(1300) % 3;
                     float x, y;
 
-                    if (OncekiHedef == 0)
+                    if (Kenar == 0)
                     {
                         x = -180;
                         y = rnd.Next(0, 700);
                     }
-                    else if (OncekiHedef == 1)
+                    else if (Kenar == 1)
                     {
                         x = ScrWidth + 180;
                         y = rnd.Next(0, 700);
@@ -1067,7 +1067,7 @@ namespace MDX_Tutorial1
             {
                 for (int i = 0; i < Tuyler.Count; i++)
                 {
-                    if (((Tuy)Tuyler[i]).y > 768)
+                    if (((Tuy)Tuyler[i]).y > ScrHeight)
                     {
                         Tuyler.RemoveAt(i);
                         i--;
