@@ -8,7 +8,7 @@ using static MDX_Tutorial1.Oyun;
 
 namespace MDX_Tutorial1
 {
-    // One test a job of ../shared/JOBS.md, through MainClass as Main joins it
+    // One test for each thing the game does, through MainClass as Main joins it
     public class IslerTests
     {
         [Fact]
